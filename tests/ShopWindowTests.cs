@@ -114,7 +114,7 @@ namespace MagicShop.Tests
                 string[] baseRow = bases.Values.Single(r => item.Name.EndsWith(" " + r[0]));
                 Match m = Regex.Match(item.Name, @"^\+(\d+)(?: (.+))? " + Regex.Escape(baseRow[0]) + "$");
                 Assert.True(m.Success, item.Name);
-                Assert.Equal(item.Type, baseRow[1]);
+                Assert.Equal(baseRow[1], item.Type);
                 int bonus = int.Parse(m.Groups[1].Value), cost = int.Parse(baseRow[3]);
                 if (m.Groups[2].Success)
                     foreach (string mod in m.Groups[2].Value.Split(new[] { ", " }, StringSplitOptions.None))
