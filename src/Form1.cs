@@ -100,7 +100,8 @@ namespace MagicShop
             {
                 int availablefunds;
                 int maxprice;
-                int.TryParse(txtFundsUnspent.Text, NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out availablefunds);
+                // The leftover was shown with N0 in the current culture, so it is read back in that culture.
+                int.TryParse(txtFundsUnspent.Text, NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out availablefunds);
                 int.TryParse(txtMaxPrice.Text, NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out maxprice);
                 ShopTools.availableFunds = availablefunds;
                 ShopTools.maxPrice = maxprice;

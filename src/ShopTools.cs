@@ -190,7 +190,8 @@ namespace MagicShop
 				if (r > 100) break;
 				else ++r;
 			}
-			return newItem;
+			// null when every draw failed, so that no over-cap or "N/A" item is bought.
+			return newItem.ItemName == "N/A" || newItem.ItemCost > maxValue ? null : newItem;
 		}
 
 		#region RecursiveBuyTools
@@ -205,7 +206,7 @@ namespace MagicShop
 			while (availableFunds > 0)
 			{
 				newItem = RandomItem(maxValue);
-				if (newItem.ItemCost <= availableFunds)
+				if (newItem != null && newItem.ItemCost <= availableFunds)
 				{
 					currentItems.Add(newItem);
 					availableFunds -= newItem.ItemCost;

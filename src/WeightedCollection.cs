@@ -7,6 +7,8 @@ namespace MagicShop
 	{
 		#region class_variables
 		protected Random _collectionRandom;
+		// Seeds each collection's Random, as collections made in one clock tick would share a seed.
+		private static readonly Random _seedRandom = new Random();
 		protected List<IWeightable> _collectionList;
 		public int _count;
 		#endregion
@@ -45,7 +47,7 @@ namespace MagicShop
 		{
 			TotalWeight = 0;
 			_collectionList = new List<IWeightable>();
-			_collectionRandom = new Random();
+			_collectionRandom = new Random(_seedRandom.Next());
 			_count = 0;
 			foreach (IWeightable thisItem in myList)
 			{
@@ -59,7 +61,7 @@ namespace MagicShop
 		{
 			TotalWeight = 0;
 			_collectionList = new List<IWeightable>();
-			_collectionRandom = new Random();
+			_collectionRandom = new Random(_seedRandom.Next());
 			_count = 0;
 		}
 

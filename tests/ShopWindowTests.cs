@@ -183,6 +183,20 @@ namespace MagicShop.Tests
             Assert.InRange(Gold(unspent.Text), 0, leftover);
             Assert.Equal(50000, stock.Sum(item => item.Cost) + Gold(unspent.Text));
             Assert.Empty(first.Except(stock));
+
+            // A leftover shown with a period as the group separator is still the budget.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                unspent.Text = 12345.ToString("N0");
+                onClick.Invoke(unspent, new object[] { EventArgs.Empty });
+                Assert.Equal(12345, ShopTools.availableFunds);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
     }
 }
