@@ -18,11 +18,11 @@ namespace MagicShop
 			typeTotalWeight = 0;
 			foreach (string line in File.ReadLines("ItemTypes.txt")) {
 				string[] splitLine = line.Split('|');
-				string splitLine1 = splitLine[0].Trim();
-				int splitLine2;
-				int.TryParse(splitLine[1].Trim(), out splitLine2);
-				ItemTypes.Add(splitLine1, splitLine2);
-				typeTotalWeight += splitLine2;
+				string name = splitLine[0].Trim();
+				int weight;
+				int.TryParse(splitLine[1].Trim(), out weight);
+				ItemTypes.Add(name, weight);
+				typeTotalWeight += weight;
 			}
 			OriginalItemTypes = new Dictionary<string, int>();
 			foreach (KeyValuePair<string, int> entry in ItemTypes)
@@ -47,11 +47,11 @@ namespace MagicShop
 			foreach (string line in File.ReadLines("ItemTiers.txt"))
 			{
 				string[] splitLine = line.Split('|');
-				string splitLine1 = splitLine[0].Trim();
-				int splitLine2;
-				int.TryParse(splitLine[1].Trim(), out splitLine2);
-				ItemTiers.Add(splitLine1, splitLine2);
-				tierTotalWeight += splitLine2;
+				string name = splitLine[0].Trim();
+				int weight;
+				int.TryParse(splitLine[1].Trim(), out weight);
+				ItemTiers.Add(name, weight);
+				tierTotalWeight += weight;
 			}
 		}
 
@@ -61,11 +61,11 @@ namespace MagicShop
 			foreach (string line in File.ReadLines("ItemRarities.txt"))
 			{
 				string[] splitLine = line.Split('|');
-				string splitLine1 = splitLine[0].Trim();
-				int splitLine2;
-				int.TryParse(splitLine[1].Trim(), out splitLine2);
-				ItemRarities.Add(splitLine1, splitLine2);
-				rarityTotalWeight += splitLine2;
+				string name = splitLine[0].Trim();
+				int weight;
+				int.TryParse(splitLine[1].Trim(), out weight);
+				ItemRarities.Add(name, weight);
+				rarityTotalWeight += weight;
 			}
 		}
 
