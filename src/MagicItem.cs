@@ -149,12 +149,12 @@ namespace MagicShop
             // A relative name resolves against the current working directory; every line, blank
             // ones included, must have at least seven fields or indexing throws
             // IndexOutOfRangeException.
-            foreach (string loadfile in System.IO.File.ReadLines(
+            foreach (string line in System.IO.File.ReadLines(
                     @"ArmorAndWeaponChances.txt"))
             {
                 // Trimming lets "Weapon | Minor" split into "Weapon" and "Minor", which the
                 // constructor compares exactly.
-                string[] tempsplit = loadfile.Split('|');
+                string[] tempsplit = line.Split('|');
                 for (int i = 0; i < tempsplit.Length; i++)
                     tempsplit[i] = tempsplit[i].Trim();
 
@@ -188,10 +188,10 @@ namespace MagicShop
 
             // Load Type List
             List<IWeightable> tempArmsTypeList = new List<IWeightable>();
-            foreach (string loadfile in System.IO.File.ReadLines(
+            foreach (string line in System.IO.File.ReadLines(
                     @"ArmorAndWeaponTypes.txt"))
             {
-                string[] tempsplit = loadfile.Split('|');
+                string[] tempsplit = line.Split('|');
                 for (int i = 0; i < tempsplit.Length; i++)
                     tempsplit[i] = tempsplit[i].Trim();
 
@@ -210,10 +210,10 @@ namespace MagicShop
 
             // Load Mod List
             List<IWeightable> tempArmsModList = new List<IWeightable>();
-            foreach (string loadfile in System.IO.File.ReadLines(
+            foreach (string line in System.IO.File.ReadLines(
                     @"ArmorAndWeaponMods.txt"))
             {
-                string[] tempsplit = loadfile.Split('|');
+                string[] tempsplit = line.Split('|');
                 for (int i = 0; i < tempsplit.Length; i++)
                     tempsplit[i] = tempsplit[i].Trim();
 
@@ -240,10 +240,10 @@ namespace MagicShop
 
             // Value lines are item type, bonus equivalent and cost; a repeated bonus equivalent
             // for the same type makes Dictionary.Add throw ArgumentException.
-            foreach (string loadfile in System.IO.File.ReadLines(
+            foreach (string line in System.IO.File.ReadLines(
                     @"ArmorAndWeaponPlusToCost.txt"))
             {
-                string[] tempsplit = loadfile.Split('|');
+                string[] tempsplit = line.Split('|');
                 for (int i = 0; i < tempsplit.Length; i++)
                     tempsplit[i] = tempsplit[i].Trim();
 
