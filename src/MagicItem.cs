@@ -350,16 +350,16 @@ namespace MagicShop
             ArmsTypeBaseCost = typeItem.ComponentCost;
 
             // Get matching Tier/Rarity chance
-            string isValid = "";
+            string tierRarityKey = "";
             ArmsChance chanceItem = new ArmsChance();
             // Draws repeatedly until the key matches exactly, so every tier/rarity pair passed in
             // needs a row in the chance file.
             do
             {
                 chanceItem = (ArmsChance)_masterArmsChanceList.GenerateRandomEntry();
-                isValid = chanceItem.ComponentName;
+                tierRarityKey = chanceItem.ComponentName;
             }
-            while (isValid != (ItemTier + "/" + ItemRarity));
+            while (tierRarityKey != (ItemTier + "/" + ItemRarity));
 
             ArmsEnhancement = chanceItem.BaseEnhancement;
 
